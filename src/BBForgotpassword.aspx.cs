@@ -30,10 +30,6 @@ public partial class BBForgotpassword : System.Web.UI.Page
                 mm.To.Add(new MailAddress(em));
                 mm.Body = "Your Password :" + pass + "\n Avoid Mail If you did not Requested Password";
                 SmtpClient smtp = new SmtpClient();
-                smtp.Host = "smtp.gmail.com";
-                smtp.Port = 587;
-                smtp.Credentials = new System.Net.NetworkCredential("recovery.account@mail.example", "SMTP_PASSWORD");
-                smtp.EnableSsl = true;
                 smtp.Send(mm);
             }
             catch (Exception ex)

@@ -126,10 +126,6 @@ public class PatientDetails : System.Web.UI.Page
                     " State:" + state + "\n" +
                     " contact:" + no;
                 SmtpClient sc = new SmtpClient();
-                sc.Host = "smtp.gmail.com";
-                sc.Port = 587;
-                sc.Credentials = new NetworkCredential("smtp-user@mail.example", "SMTP_PASSWORD");
-                sc.EnableSsl = true;
                 sc.Send(m);
                 Label l11 = new Label();
                 l11.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('Mail Sent.')</script>";

@@ -46,10 +46,6 @@ public class ViewFB : System.Web.UI.Page
             m1.To.Add(new MailAddress(sEmailTo));
             m1.Body = m;
             SmtpClient sc = new SmtpClient();
-            sc.Host = "smtp.gmail.com";
-            sc.Port = 587;
-            sc.Credentials = new NetworkCredential("feedback@mail.example", "SMTP_PASSWORD");
-            sc.EnableSsl = true;
             sc.Send(m1);
             Label l2 = new Label();
             l2.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('Done with Reply')</script>";

@@ -130,13 +130,9 @@ public partial class donor_reg : System.Web.UI.Page
             mail.IsBodyHtml=true;
             SmtpClient smtp = new SmtpClient();
 
-            smtp.Host = "smtp.gmail.com";
 
-            smtp.Port = 587;
 
-            smtp.Credentials = new System.Net.NetworkCredential("verification.sender@mail.example", "SMTP_PASSWORD");
 
-            smtp.EnableSsl = true;
 
             smtp.Send(mail);
         }

@@ -1,0 +1,7 @@
+// Controls of BBLogin.aspx that its code-behind uses.
+public partial class BBLogin
+{
+    protected global::System.Web.UI.WebControls.TextBox TextBox1;
+    protected global::System.Web.UI.WebControls.TextBox TextBox2;
+    protected global::System.Web.UI.WebControls.Label Label1;
+}
