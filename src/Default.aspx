@@ -1,0 +1,11 @@
+<%@ Page Language="C#" Inherits="_Default" %>
+<html>
+<head><title>Blood stock</title></head>
+<body>
+<form runat="server">
+<h2>Blood stock</h2>
+<asp:GridView ID="GridView1" runat="server" /><br />
+<a href="Home.aspx">Home</a>
+</form>
+</body>
+</html>
