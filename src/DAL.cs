@@ -92,4 +92,20 @@ public class DAL
         return fill("SELECT m.mid, k.bnm AS BloodBank, k.beid AS Email, k.bno AS Contact, m.mstatus FROM Mail m JOIN BloodBank k ON k.bid=m.bid WHERE m.did=@p0", b.did);
     }
     public int updatemail(BAL b) { return exec("UPDATE Mail SET mstatus=@p0 WHERE mid=@p1", b.mstatus, b.mid); }
+
+    public DataTable fillhospital() { return fill("SELECT hid, hnm, heid, hno, hstatus FROM Hospital"); }
+    public DataTable fillbb() { return fill("SELECT bid, bnm, beid, bno, status FROM BloodBank"); }
+    public int approvehospital(int hid) { return exec("UPDATE Hospital SET hstatus=1 WHERE hid=@p0", hid); }
+    public int approvebb(int bid) { return exec("UPDATE BloodBank SET status=1 WHERE bid=@p0", bid); }
+    public DataTable fillstock(int bid)
+    {
+        return fill("SELECT s.stbgid, g.Blood_Group, s.stcount FROM Stock s JOIN BloodGroup g ON g.bgid=s.stbgid WHERE s.stbbid=@p0 ORDER BY s.stbgid", bid);
+    }
+    public int updatestock(BAL b) { return exec("UPDATE Stock SET stcount=@p0 WHERE stbbid=@p1 AND stbgid=@p2", b.stcount, b.stbbid, b.stbgid); }
+    public DataTable fillallstock()
+    {
+        return fill("SELECT k.bnm AS BloodBank, c.CName AS City, g.Blood_Group, s.stcount AS Units FROM Stock s JOIN BloodBank k ON k.bid=s.stbbid JOIN City c ON c.cid=k.cid JOIN BloodGroup g ON g.bgid=s.stbgid WHERE k.status=1 ORDER BY k.bnm, s.stbgid");
+    }
+    public DataTable logindonor(BAL b) { return fill("SELECT * FROM Donor WHERE deid=@p0 AND dpss=@p1", b.deid, b.dpss); }
+    public int verifydonor(int did) { return exec("UPDATE Donor SET verified=1 WHERE did=@p0", did); }
 }

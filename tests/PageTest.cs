@@ -74,26 +74,20 @@ public abstract class PageTest
         return string.Join("\n", page.Controls.OfType<Label>().Where(l => l.ID == null).Select(l => l.Text));
     }
 
-    protected static string Redirected { get { return HttpContext.Current.Response.RedirectLocation ?? ""; } }
+    protected static string Redirected(Page page) { return page.Response.RedirectLocation ?? ""; }
 
-    protected int Sql(string sql, params object[] values)
+    protected int Sql(string sql, params object[] values) { return (int)Db(sql, values, c => c.ExecuteNonQuery()); }
+
+    protected string Scalar(string sql) { return Convert.ToString(Db(sql, new object[0], c => c.ExecuteScalar())); }
+
+    object Db(string sql, object[] values, Func<SqliteCommand, object> run)
     {
         using (SqliteConnection con = new SqliteConnection(db))
         using (SqliteCommand cmd = new SqliteCommand(sql, con))
         {
             con.Open();
             for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-            return cmd.ExecuteNonQuery();
-        }
-    }
-
-    protected string Scalar(string sql)
-    {
-        using (SqliteConnection con = new SqliteConnection(db))
-        using (SqliteCommand cmd = new SqliteCommand(sql, con))
-        {
-            con.Open();
-            return Convert.ToString(cmd.ExecuteScalar());
+            return run(cmd);
         }
     }
 

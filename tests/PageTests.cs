@@ -5,15 +5,15 @@ using Xunit;
 
 public class PageTests : PageTest
 {
+    const string Bank = "INSERT INTO BloodBank VALUES (5, 'Life Bank', 'Ravi', 1, 1, 'Area', '1111111111', 'bank@mail.test', 'pw', @p0)";
+
     [Fact]
     public void ContactStoresFeedback()
     {
         Contact page = Open<Contact>();
-        Field<TextBox>(page, "TextBox1").Text = "Asha";
-        Field<TextBox>(page, "TextBox2").Text = "asha@mail.test";
-        Field<TextBox>(page, "TextBox3").Text = "Thanks";
+        Fill(page, "TextBox1", "Asha", "TextBox2", "asha@mail.test", "TextBox3", "Thanks");
         Run(page, "Button1_Click");
-        Assert.Equal("Asha|asha@mail.test|Thanks", Scalar("SELECT fnm || '|' || feid || '|' || fmsg FROM Feedback"));
+        Assert.Equal("Asha|asha@mail.test|Thanks", Scalar("SELECT fnm||'|'||feid||'|'||fmsg FROM Feedback"));
         Assert.Contains("Feedback submitted successfully", Alerts(page));
     }
 
@@ -21,16 +21,25 @@ public class PageTests : PageTest
     public void AdminLogsInWithTheRightPasswordOnly()
     {
         Admin page = Open<Admin>();
-        Field<TextBox>(page, "TextBox1").Text = "admin";
-        Field<TextBox>(page, "TextBox2").Text = "wrong";
+        Fill(page, "TextBox1", "admin", "TextBox2", "wrong");
         Run(page, "Button1_Click");
         Assert.Equal("Wrong Email-Id or Password", Field<Label>(page, "Label1").Text);
         Assert.Null(page.Session["admin"]);
 
-        Field<TextBox>(page, "TextBox2").Text = "admin123";
+        Fill(page, "TextBox2", "admin123");
         Run(page, "Button1_Click");
         Assert.Equal(1, page.Session["admin"]);
-        Assert.EndsWith("hospitalverify.aspx", Redirected);
+        Assert.EndsWith("hospitalverify.aspx", Redirected(page));
+    }
+
+    // The admin approves the first row of hospitalverify's GridView1 (hospitals) or GridView2 (blood banks).
+    void Approve(string grid, string key)
+    {
+        hospitalverify page = Open<hospitalverify>();
+        page.Session["admin"] = 1;
+        Field<GridView>(page, grid).DataKeyNames = new[] { key };
+        Run(page, "Page_Load");
+        Run(page, grid + "_SelectedIndexChanging", new GridViewSelectEventArgs(0));
     }
 
     static string Mail(SimpleSmtpServer smtp, string to)
@@ -68,9 +77,12 @@ public class PageTests : PageTest
     }
 
     [Fact]
-    public void BloodBankLogsInOnlyWhenApproved()
+    public void BloodBankLogsInOnlyWhenApprovedByTheAdmin()
     {
-        Sql("INSERT INTO BloodBank VALUES (5, 'Life Bank', 'Ravi', 1, 1, 'Area', '9876543210', 'bank@mail.test', 'pw', 0)");
+        hospitalverify admin = Open<hospitalverify>();
+        Run(admin, "Page_Load");
+        Assert.Contains("Admin.aspx?admin=", Redirected(admin));
+        Sql(Bank, 0);
         BBLogin page = Open<BBLogin>();
         Fill(page, "TextBox1", "bank@mail.test", "TextBox2", "bad");
         Run(page, "Button1_Click");
@@ -79,18 +91,18 @@ public class PageTests : PageTest
         Fill(page, "TextBox2", "pw");
         Run(page, "Button1_Click");
         Assert.Equal("You are not approved by Admin,Sorryyy!!!", Field<Label>(page, "Label1").Text);
-        Assert.Equal("", Redirected);
+        Assert.Equal("", Redirected(page));
 
-        Sql("UPDATE BloodBank SET status=1");
+        Approve("GridView2", "bid");
         Run(page, "Button1_Click");
-        Assert.EndsWith("UStock.aspx", Redirected);
+        Assert.EndsWith("UStock.aspx", Redirected(page));
         Assert.Equal("5", page.Session["stid"]);
     }
 
     [Fact]
     public void ForgotPasswordMailsThePasswordOfARegisteredBank()
     {
-        Sql("INSERT INTO BloodBank VALUES (5, 'Life Bank', 'Ravi', 1, 1, 'Area', '9876543210', 'bank@mail.test', 'secret7', 1)");
+        Sql(Bank, 1);
         using (SimpleSmtpServer smtp = SimpleSmtpServer.Start(2525))
         {
             BBForgotpassword page = Open<BBForgotpassword>();
@@ -102,12 +114,12 @@ public class PageTests : PageTest
             Fill(page, "TextBox1", "bank@mail.test");
             Run(page, "Button1_Click");
             Assert.Equal("Email will be send for Password", Field<Label>(page, "Label1").Text);
-            Assert.Contains("Your Password :secret7", Mail(smtp, "bank@mail.test"));
+            Assert.Contains("Your Password :pw", Mail(smtp, "bank@mail.test"));
         }
     }
 
     [Fact]
-    public void HospitalRegistersUnapprovedAndLogsInOnceApproved()
+    public void HospitalRegistersUnapprovedAndLogsInOnceTheAdminApproves()
     {
         RecipientReg reg = Open<RecipientReg>();
         Run(reg, "Page_Load");
@@ -127,11 +139,11 @@ public class PageTests : PageTest
         Fill(login, "TextBox2", "pw");
         Run(login, "Button1_Click");
         Assert.Equal("You are not approve by Admin..", Field<Label>(login, "Label2").Text);
-        Assert.Equal("", Redirected);
+        Assert.Equal("", Redirected(login));
 
-        Sql("UPDATE Hospital SET hstatus=1");
+        Approve("GridView1", "hid");
         Run(login, "Button1_Click");
-        Assert.EndsWith("AddPatientDetails.aspx", Redirected);
+        Assert.EndsWith("AddPatientDetails.aspx", Redirected(login));
         Assert.Equal("1", login.Session["hid"]);
     }
 
@@ -140,7 +152,7 @@ public class PageTests : PageTest
     {
         AddPatientDetails page = Open<AddPatientDetails>();
         Run(page, "Page_Load");
-        Assert.Contains("Recipient.aspx?text=", Redirected);
+        Assert.Contains("Recipient.aspx?text=", Redirected(page));
 
         page = Open<AddPatientDetails>();
         page.Session["rec"] = 1;
@@ -160,8 +172,9 @@ public class PageTests : PageTest
     public void SearchBloodMailsABankWithEnoughStock()
     {
         Sql("INSERT INTO Hospital VALUES (3, 'City Hospital', 'Ring Road', 1, 1, 'Dr Shah', '9876543210', 'hosp@mail.test', 'pw', 'hosp.test', 1)");
-        Sql("INSERT INTO Patient VALUES (4, 'Asha', '30', 'Female', 1, 'Anaemia', '9876500000', 'Urgent', 3), (6, 'Om', '40', 'Male', 2, '', '', '', 3)");
-        Sql("INSERT INTO BloodBank VALUES (5, 'Life Bank', 'Ravi', 1, 1, 'Area', '1111111111', 'bank@mail.test', 'pw', 1), (7, 'New Bank', 'Raj', 1, 1, 'Area', '2222222222', 'new@mail.test', 'pw', 0)");
+        Sql("INSERT INTO Patient (pid, bgid, hid) VALUES (4, 1, 3), (6, 2, 3)");
+        Sql(Bank, 1);
+        Sql("INSERT INTO BloodBank (bid, beid, status) VALUES (7, 'new@mail.test', 0)");
         Sql("INSERT INTO Stock VALUES (5, 1, 5), (5, 2, 8), (7, 1, 9)");
         using (SimpleSmtpServer smtp = SimpleSmtpServer.Start(2525))
         {
@@ -224,7 +237,7 @@ public class PageTests : PageTest
     [Fact]
     public void DonorMarksARequestFromABloodBankDone()
     {
-        Sql("INSERT INTO BloodBank VALUES (5, 'Life Bank', 'Ravi', 1, 1, 'Area', '1111111111', 'bank@mail.test', 'pw', 1)");
+        Sql(Bank, 1);
         Sql("INSERT INTO Mail VALUES (7, 5, 2, 0), (8, 5, 3, 0)");
         RequestFromBloodBank page = Open<RequestFromBloodBank>();
         page.Session["Donor"] = 1;
@@ -256,5 +269,45 @@ public class PageTests : PageTest
             Assert.Contains("Yes, all day.", Mail(smtp, "asha@mail.test"));
             Assert.Contains("Done with Reply", Alerts(page));
         }
+    }
+
+    [Fact]
+    public void SavedStockIsWhatSearchBloodLists()
+    {
+        UStock page = Open<UStock>();
+        Run(page, "Page_Load");
+        Assert.Contains("BBLogin.aspx?text=", Redirected(page));
+
+        Sql(Bank, 1);
+        Sql("INSERT INTO Stock VALUES (5, 1, 0), (5, 3, 0)");
+        page = Open<UStock>();
+        page.Session["bb"] = 1;
+        page.Session["stid"] = "5";
+        GridView grid = Field<GridView>(page, "GridView1");
+        grid.DataKeyNames = new[] { "stbgid" };
+        Template(grid, "TextBox1", null);
+        Run(page, "Page_Load");
+        ((TextBox)grid.Rows[1].FindControl("TextBox1")).Text = "12";
+        Run(page, "GridView1_SelectedIndexChanging", new GridViewSelectEventArgs(1));
+        Assert.Equal("12", new DAL().fillbbgrid(new BAL { pbgid = 3 }).Rows[0]["stcount"].ToString());
+        Assert.Equal("0", Scalar("SELECT SUM(stcount) FROM Stock WHERE stbgid=1"));
+    }
+
+    [Fact]
+    public void DonorLogsInOnceVerified()
+    {
+        Sql("INSERT INTO Donor (did, deid, dpss, verified) VALUES (4, 'meera@mail.test', 'pw', 0)");
+        Donor login = Open<Donor>();
+        Fill(login, "TextBox1", "meera@mail.test", "TextBox2", "pw");
+        Run(login, "Button1_Click");
+        Assert.StartsWith("Click the link in the verification mail", Field<Label>(login, "Label1").Text);
+        Assert.Null(login.Session["Donor"]);
+
+        Verification verify = Open<Verification>("id=4");
+        Run(verify, "Page_Load");
+        Assert.StartsWith("Your account is verified", Field<Label>(verify, "Label1").Text);
+        Run(login, "Button1_Click");
+        Assert.EndsWith("RequestFromBloodBank.aspx", Redirected(login));
+        Assert.Equal("4", login.Session["stid"]);
     }
 }
