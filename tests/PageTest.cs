@@ -103,10 +103,14 @@ public abstract class PageTest
         public Cell(string id, string field) { this.id = id; this.field = field; }
         public void InstantiateIn(Control container)
         {
-            Control c = field == null ? (Control)new TextBox { ID = id } : new Label { ID = id };
-            if (field != null)
-                c.DataBinding += (s, e) => ((Label)s).Text = DataBinder.Eval(((GridViewRow)c.NamingContainer).DataItem, field).ToString();
-            container.Controls.Add(c);
+            if (field == null)
+            {
+                container.Controls.Add(new TextBox { ID = id });
+                return;
+            }
+            Label label = new Label { ID = id };
+            label.DataBinding += (s, e) => label.Text = DataBinder.Eval(((GridViewRow)label.NamingContainer).DataItem, field).ToString();
+            container.Controls.Add(label);
         }
     }
 }
