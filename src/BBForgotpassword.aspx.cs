@@ -34,6 +34,7 @@ public partial class BBForgotpassword : System.Web.UI.Page
             }
             catch (Exception ex)
             {
+                Label1.Text = "Email could not be sent, please try again later";
             }
 
             clear();

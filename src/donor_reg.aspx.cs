@@ -81,8 +81,14 @@ public partial class donor_reg : System.Web.UI.Page
                 int i = d.insertdata(b);
                 if (i > 0)
                 {
-                    sendemail();
-                    Messagebox("Verification Link Is sent on email id. Click on that link to proceed further..");
+                    if (sendemail())
+                    {
+                        Messagebox("Verification Link Is sent on email id. Click on that link to proceed further..");
+                    }
+                    else
+                    {
+                        Messagebox("Verification mail could not be sent. Please contact us.");
+                    }
                 }
                 else
                 {
@@ -111,7 +117,7 @@ public partial class donor_reg : System.Web.UI.Page
 
 
     }
-    public void sendemail()
+    public bool sendemail()
     {
 
         try
@@ -125,7 +131,7 @@ public partial class donor_reg : System.Web.UI.Page
             mail.To.Add(TextBox6.Text);
 
             mail.Subject = "Verification Email";
-            VerificationCode = Server.HtmlEncode("http://localhost:49472/LSSFinal/Verification.aspx?id=" + GetUserID(TextBox6.Text));
+            VerificationCode = Server.HtmlEncode(new Uri(Request.Url, "Verification.aspx?id=" + GetUserID(TextBox6.Text)).ToString());
             mail.Body = "<a href='" + VerificationCode + "'>Click Here to verify your acount</a>";
             mail.IsBodyHtml=true;
             SmtpClient smtp = new SmtpClient();
@@ -135,10 +141,11 @@ public partial class donor_reg : System.Web.UI.Page
 
 
             smtp.Send(mail);
+            return true;
         }
         catch (Exception ex)
         {
-
+            return false;
         }
     }
     private string GetUserID(string emailid)

@@ -103,9 +103,12 @@ public class PageTests : PageTest
     public void ForgotPasswordMailsThePasswordOfARegisteredBank()
     {
         Sql(Bank, 1);
+        BBForgotpassword page = Open<BBForgotpassword>();
+        Fill(page, "TextBox1", "bank@mail.test");
+        Run(page, "Button1_Click"); // no mail server yet
+        Assert.Equal("Email could not be sent, please try again later", Field<Label>(page, "Label1").Text);
         using (SimpleSmtpServer smtp = SimpleSmtpServer.Start(2525))
         {
-            BBForgotpassword page = Open<BBForgotpassword>();
             Fill(page, "TextBox1", "nobody@mail.test");
             Run(page, "Button1_Click");
             Assert.Equal("You Entered Invalid Email-Id", Field<Label>(page, "Label1").Text);
@@ -214,22 +217,25 @@ public class PageTests : PageTest
     public void DonorRegistrationMailsTheVerificationLinkWithTheNewId()
     {
         Sql("INSERT INTO Donor (did, deid) VALUES (8, 'other@mail.test')");
+        donor_reg page = Open<donor_reg>();
+        Run(page, "Page_Load");
+        RadioButtonList gender = Field<RadioButtonList>(page, "RadioButtonList1");
+        gender.Items.Add("Female");
+        gender.SelectedIndex = 0;
+        Field<DropDownList>(page, "DropDownList4").SelectedValue = "3";
+        Field<DropDownList>(page, "DropDownList5").SelectedValue = "3";
+        Run(page, "DropDownList5_SelectedIndexChanged");
+        Field<DropDownList>(page, "DropDownList6").SelectedValue = "5";
+        Fill(page, "TextBox1", "Meera", "TextBox8", "1990-05-01", "TextBox4", "Indiranagar", "TextBox5", "9876543210",
+            "TextBox6", "late@mail.test", "TextBox7", "pw", "txtCaptchaText", (string)page.Session["Captcha"]);
+        Run(page, "Button1_Click1"); // no mail server yet
+        Assert.Contains("Verification mail could not be sent", Alerts(page));
         using (SimpleSmtpServer smtp = SimpleSmtpServer.Start(2525))
         {
-            donor_reg page = Open<donor_reg>();
-            Run(page, "Page_Load");
-            RadioButtonList gender = Field<RadioButtonList>(page, "RadioButtonList1");
-            gender.Items.Add("Female");
-            gender.SelectedIndex = 0;
-            Field<DropDownList>(page, "DropDownList4").SelectedValue = "3";
-            Field<DropDownList>(page, "DropDownList5").SelectedValue = "3";
-            Run(page, "DropDownList5_SelectedIndexChanged");
-            Field<DropDownList>(page, "DropDownList6").SelectedValue = "5";
-            Fill(page, "TextBox1", "Meera", "TextBox8", "1990-05-01", "TextBox4", "Indiranagar", "TextBox5", "9876543210",
-                "TextBox6", "meera@mail.test", "TextBox7", "pw", "txtCaptchaText", (string)page.Session["Captcha"]);
+            Fill(page, "TextBox6", "meera@mail.test");
             Run(page, "Button1_Click1");
-            Assert.Equal("9|Meera|Female|3|3|5|pw|0", Scalar("SELECT did||'|'||dnm||'|'||dgn||'|'||bgid||'|'||sid||'|'||cid||'|'||dpss||'|'||verified FROM Donor WHERE deid='meera@mail.test'"));
-            Assert.Contains("/LSSFinal/Verification.aspx?id=9'", Mail(smtp, "meera@mail.test"));
+            Assert.Equal("10|Meera|Female|3|3|5|pw|0", Scalar("SELECT did||'|'||dnm||'|'||dgn||'|'||bgid||'|'||sid||'|'||cid||'|'||dpss||'|'||verified FROM Donor WHERE deid='meera@mail.test'"));
+            Assert.Contains("href='http://127.0.0.1/Verification.aspx?id=10'", Mail(smtp, "meera@mail.test")); // the server the request came to
             Assert.Contains("Verification Link Is sent", Alerts(page));
         }
     }
