@@ -101,8 +101,8 @@ public class BBRegistration : System.Web.UI.Page
             b.bno = TextBox4.Text;
             b.beid = TextBox5.Text;
             b.bpass = TextBox6.Text;
-            int sProcCal = d.findemailbb(b);
-            if (sProcCal > 0)
+            int emailCount = d.findemailbb(b);
+            if (emailCount > 0)
             {
                 Label l1 = new Label();
                 l1.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('Email Id Already Registered...')</script>";

@@ -91,8 +91,8 @@ public class RecipientReg : System.Web.UI.Page
             b.heid = TextBox5.Text;
             b.hpass = TextBox6.Text;
             b.hweb = TextBox7.Text;
-            int sProcCal = d.findemailh(b);
-            if (sProcCal > 0)
+            int emailCount = d.findemailh(b);
+            if (emailCount > 0)
             {
                 Label l1 = new Label();
                 l1.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('Email Id Already Registered...')</script>";

@@ -23,8 +23,8 @@ public class RequestFromBloodBank : System.Web.UI.Page
         }
         if (Session["stid"] != null)
         {
-            int hid = Convert.ToInt16(Session["stid"].ToString());
-            ViewState["id"] = hid;
+            int did = Convert.ToInt16(Session["stid"].ToString());
+            ViewState["id"] = did;
         }
         if (IsPostBack == false)
         {
@@ -58,8 +58,8 @@ public class RequestFromBloodBank : System.Web.UI.Page
         chk = (CheckBox)GridView1.FindControl("CheckBox1");
         b.mid = Convert.ToInt16(GridView1.DataKeys[e.RowIndex].Value);
         b.mstatus = true;
-        int porws = d.updatemail(b);
-        if (porws > 0)
+        int rows = d.updatemail(b);
+        if (rows > 0)
         {
             Label l2 = new Label();
             l2.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('Record Updated..')</script>";

@@ -86,7 +86,7 @@ public class PatientDetails : System.Web.UI.Page
     {
         b.phid = Convert.ToInt16(ViewState["hid"].ToString());
         Label l1 = (Label)GridView2.Rows[e.NewSelectedIndex].FindControl("Label4");
-        string s1 = l1.Text;
+        string bankEmail = l1.Text;
         string adds = d.findinhp(b).Rows[0][0].ToString();
         string name = d.findinhp(b).Rows[0][1].ToString();
         string no = d.findinhp(b).Rows[0][2].ToString();
@@ -94,16 +94,16 @@ public class PatientDetails : System.Web.UI.Page
         string state = d.findinhp(b).Rows[0][4].ToString();
 
         TextBox t1 = (TextBox)GridView2.Rows[e.NewSelectedIndex].FindControl("TextBox1");
-        int stock = Convert.ToInt16(t1.Text);
+        int quantity = Convert.ToInt16(t1.Text);
 
         Label l2 = (Label)GridView2.Rows[e.NewSelectedIndex].FindControl("Label1");
-        int c = Convert.ToInt16(l2.Text);
+        int available = Convert.ToInt16(l2.Text);
         Label l3 = (Label)GridView2.Rows[e.NewSelectedIndex].FindControl("Label2");
-        string c1 = l3.Text;
-        if (stock > c)
+        string bloodGroup = l3.Text;
+        if (quantity > available)
         {
             Label l10 = new Label();
-            l10.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('Please Enter Value Less than availbale stock " + c + "')</script>";
+            l10.Text = "<script language='javascript'>" + Environment.NewLine + "window.alert('Please Enter Value Less than availbale stock " + available + "')</script>";
             this.Page.Controls.Add(l10);
         }
         else
@@ -115,10 +115,10 @@ public class PatientDetails : System.Web.UI.Page
                 MailMessage m = new MailMessage();
                 m.From = new MailAddress("sender@mail.example");
                 m.Subject = "Most Urgent: Blood needed!";
-                m.To.Add(new MailAddress(s1));
+                m.To.Add(new MailAddress(bankEmail));
                 m.Body = "We require blood. " + "\n" +
-                    " Blood Group:" + c1 + " " + "\n" +
-                    " Quantity :" + stock + "\n" +
+                    " Blood Group:" + bloodGroup + " " + "\n" +
+                    " Quantity :" + quantity + "\n" +
                     " Send Blood at Following Address " + "\n" +
                     " Name of Hospital:" + name + "\n" +
                     " Area:" + adds + "\n" +

@@ -33,7 +33,7 @@ public class ViewFB : System.Web.UI.Page
     {
 
         TextBox t1 = (TextBox)GridView1.Rows[e.NewSelectedIndex].FindControl("TextBox1");
-        string m = t1.Text;
+        string reply = t1.Text;
         Label l1 = (Label)GridView1.Rows[e.NewSelectedIndex].FindControl("Label2");
         string sEmailTo = l1.Text;
         try
@@ -44,7 +44,7 @@ public class ViewFB : System.Web.UI.Page
             m1.From = new MailAddress("feedback@mail.example");
             m1.Subject = "Re: ";
             m1.To.Add(new MailAddress(sEmailTo));
-            m1.Body = m;
+            m1.Body = reply;
             SmtpClient sc = new SmtpClient();
             sc.Send(m1);
             Label l2 = new Label();

@@ -14,7 +14,7 @@ public partial class donor_reg : System.Web.UI.Page
         if (!IsPostBack)
         {
             fillstate();
-            fillbloddgroup();
+            fillbloodgroup();
             UpdateCaptchaText();
         }
 
@@ -29,7 +29,7 @@ public partial class donor_reg : System.Web.UI.Page
         lblStatus.Visible = false;
         Session["Captcha"] = Guid.NewGuid().ToString().Substring(0, 6);
     }
-    private void fillbloddgroup()
+    private void fillbloodgroup()
     {
         DropDownList4.DataSource = d.selectbg();
         DropDownList4.DataTextField = "Blood_Group";
@@ -122,7 +122,7 @@ public partial class donor_reg : System.Web.UI.Page
 
         try
         {
-            string VerificationCode;
+            string verificationLink;
 
             MailMessage mail = new MailMessage();
 
@@ -131,8 +131,8 @@ public partial class donor_reg : System.Web.UI.Page
             mail.To.Add(TextBox6.Text);
 
             mail.Subject = "Verification Email";
-            VerificationCode = Server.HtmlEncode(new Uri(Request.Url, "Verification.aspx?id=" + GetUserID(TextBox6.Text)).ToString());
-            mail.Body = "<a href='" + VerificationCode + "'>Click Here to verify your acount</a>";
+            verificationLink = Server.HtmlEncode(new Uri(Request.Url, "Verification.aspx?id=" + GetUserID(TextBox6.Text)).ToString());
+            mail.Body = "<a href='" + verificationLink + "'>Click Here to verify your acount</a>";
             mail.IsBodyHtml=true;
             SmtpClient smtp = new SmtpClient();
 
