@@ -22,9 +22,9 @@ public class SiteTest
         Process site = Process.Start(new ProcessStartInfo("bash", "start.sh") { WorkingDirectory = PageTest.Src + "..", UseShellExecute = false });
         try
         {
-            for (int i = 0; ; i++)
-                try { Get("Home.aspx").Close(); break; }
-                catch (WebException) when (i < 180) { Thread.Sleep(1000); }
+            for (int i = 0; i < 180; i++, Thread.Sleep(1000)) // until Mono answers, not only nginx (502)
+                try { using (HttpWebResponse home = Get("Home.aspx")) if (home.StatusCode == HttpStatusCode.OK) break; }
+                catch (WebException) { }
             foreach (string file in Directory.GetFiles(PageTest.Src, "*.aspx"))
                 using (HttpWebResponse response = Get(Path.GetFileName(file)))
                 {
