@@ -8,7 +8,6 @@ public partial class BBLogin : System.Web.UI.Page
 {
     BAL b = new BAL();
     DAL d = new DAL();
-    DataRow dr;
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Request.QueryString["text"] != null)

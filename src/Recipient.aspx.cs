@@ -40,7 +40,7 @@ public class Recipient : System.Web.UI.Page
             string sId = d.loginhospital(b).Rows[0][0].ToString();
             Session["hid"] = sId;
             string status = d.loginhospital(b).Rows[0][10].ToString();
-            if ((status.Equals("True")))
+            if (status.Equals("True"))
             {
                 Session["rec"] = 1;
                 Response.Redirect("AddPatientDetails.aspx");

@@ -54,8 +54,6 @@ public class RequestFromBloodBank : System.Web.UI.Page
     }
     protected void GridView1_RowUpdating(object sender, GridViewUpdateEventArgs e)
     {
-        CheckBox chk;
-        chk = (CheckBox)GridView1.FindControl("CheckBox1");
         b.mid = Convert.ToInt16(GridView1.DataKeys[e.RowIndex].Value);
         b.mstatus = true;
         int rows = d.updatemail(b);

@@ -74,9 +74,8 @@ public class PatientDetails : System.Web.UI.Page
     protected void GridView1_SelectedIndexChanging(object sender, GridViewSelectEventArgs e)
     {
         GridView2.Visible = true;
-        int ID = Convert.ToInt16(GridView1.DataKeys[e.NewSelectedIndex].Values[0]);
+        b.pid = Convert.ToInt16(GridView1.DataKeys[e.NewSelectedIndex].Values[0]);
         b.pbgid = Convert.ToInt16(GridView1.DataKeys[e.NewSelectedIndex].Values[1]);
-        b.pid = ID;
         GridView2.DataSource = d.fillbbgrid(b);
         GridView2.DataBind();
 

@@ -122,8 +122,6 @@ public partial class donor_reg : System.Web.UI.Page
 
         try
         {
-            string verificationLink;
-
             MailMessage mail = new MailMessage();
 
             mail.From = new MailAddress("verification.sender@mail.example");
@@ -131,15 +129,10 @@ public partial class donor_reg : System.Web.UI.Page
             mail.To.Add(TextBox6.Text);
 
             mail.Subject = "Verification Email";
-            verificationLink = Server.HtmlEncode(new Uri(Request.Url, "Verification.aspx?id=" + GetUserID(TextBox6.Text)).ToString());
+            string verificationLink = Server.HtmlEncode(new Uri(Request.Url, "Verification.aspx?id=" + GetUserID(TextBox6.Text)).ToString());
             mail.Body = "<a href='" + verificationLink + "'>Click Here to verify your acount</a>";
             mail.IsBodyHtml=true;
             SmtpClient smtp = new SmtpClient();
-
-
-
-
-
             smtp.Send(mail);
             return true;
         }
@@ -150,8 +143,7 @@ public partial class donor_reg : System.Web.UI.Page
     }
     private string GetUserID(string emailid)
     {
-        string id = d.findverifyid(emailid).Rows[0][0].ToString();
-        return id;
+        return d.findverifyid(emailid).Rows[0][0].ToString();
     }
     private void Messagebox(string Message)
     {
